@@ -3,9 +3,8 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
-using UnityEngine.SceneManagement;
-using VELMENEX.DevKit;
-using VELMENEX.DevKit.Utils;
+using TJ.DevKit;
+using TJ.DevKit.Utils;
 
 /// <summary>
 /// Title screen: mode choice, player name, ring browsing and unlocking, code redemption, boosted
@@ -193,7 +192,7 @@ public class TitleScene : SceneCtrl
         {
             PayBtn.SetActive(true);
             TJIap.Param param = new TJIap.Param();
-            param.cbi.Add<List<TJIap.Param>>(VELMENEX.DevKit.EventType.结束, (list) =>
+            param.cbi.Add<List<TJIap.Param>>(TJ.DevKit.EventType.结束, (list) =>
             {
                 foreach (TJIap.Param bp in list)
                 {
@@ -361,7 +360,7 @@ public class TitleScene : SceneCtrl
     {
         TJAds.Param adparam = new TJAds.Param();
         // Runs only when the reward is granted. If no ad is available, only a log line is written.
-        adparam.cbi.Add(VELMENEX.DevKit.EventType.发放奖励, () =>
+        adparam.cbi.Add(TJ.DevKit.EventType.发放奖励, () =>
         {
             AudioManager.PlaySound((int)AudioKind.Dead, false);
             StartNPCCount = 0;
@@ -373,7 +372,7 @@ public class TitleScene : SceneCtrl
             PlayerPrefs.SetInt("hudunCount", count);
         });
         adparam.extraAd = false;
-        adparam.cbi.Add(VELMENEX.DevKit.EventType.没有广告, () => { Debug.Log("没有广告"); });
+        adparam.cbi.Add(TJ.DevKit.EventType.没有广告, () => { Debug.Log("没有广告"); });
         TJAds.ShowReward(adparam);
     }
 
@@ -411,7 +410,7 @@ public class TitleScene : SceneCtrl
     {
         AudioManager.PlaySound((int)AudioKind.Btn, false);
         TJAds.Param adparam = new TJAds.Param();
-        adparam.cbi.Add(VELMENEX.DevKit.EventType.发放奖励, () =>
+        adparam.cbi.Add(TJ.DevKit.EventType.发放奖励, () =>
         {
             StartNPCCount = 5;
             // A boosted start uses shoot mode only if the shoot button is showing and the level
@@ -444,7 +443,7 @@ public class TitleScene : SceneCtrl
         }
         );
         adparam.extraAd = false;
-        adparam.cbi.Add(VELMENEX.DevKit.EventType.没有广告, () => { Debug.Log("没有广告"); });
+        adparam.cbi.Add(TJ.DevKit.EventType.没有广告, () => { Debug.Log("没有广告"); });
         TJAds.ShowReward(adparam);
     }
 
@@ -492,6 +491,7 @@ public class TitleScene : SceneCtrl
 
         skin.gameObject.SetActive(true);
         main.gameObject.SetActive(false);
+        CheckUnLock();
     }
 
 
@@ -521,6 +521,36 @@ public class TitleScene : SceneCtrl
 
     public void SelectSkin(int index)
     {
+        if (PlayerPrefs.GetInt("UnLockSkin" + index, 0) == 1)
+        {
+            // Equip is offered only for an unlocked skin that is not already equipped.
+            equip.gameObject.SetActive(PlayerPrefs.GetInt("SkinIndex", 0) != index);
+            unLockRoot.SetActive(false);
+            unLock.gameObject.SetActive(false);
+        }
+        else
+        {
+            unLockRoot.SetActive(false);
+            unLockRoot.SetActive(true);
+            equip.gameObject.SetActive(false);
+            SetUnLockState(index);
+            if (skinItems[index].unLockType == UnLockType.Coin && skinItems[index].value <= GameCtrl.instance.coin)
+            {
+                unLock.gameObject.SetActive(true);
+            }
+            else
+            {
+                unLock.gameObject.SetActive(false);
+            }
+        }
+
+        // The skin's colour on the model is the preview.
+        skinRenderer.SetColor("_Color", GameCtrl.instance.ArrayCircleColor[index]);
+
+        leftBtn.SetActive(index != 0);
+        rightbtn.SetActive(index != GameCtrl.instance.ArrayCircleColor.Length - 1);
+
+        skinIndex = index;
     }
 
 

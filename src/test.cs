@@ -1,9 +1,6 @@
 using UnityEngine;
 using TJ.DevKit;
-using TJAppsFlyer;
-using TJAndroid.TJFireBase;
 using BelviNia.TJAndroid.Tools;
-using TJAppsFlyer.Platform;
 
 public class test : MonoBehaviour
 {
