@@ -31,6 +31,14 @@ static class Play
         foreach (var line in lines) Program.Do(line);
     }
 
+    // The stand-in ad providers, turned on or off.
+    public static Ads[] AdsReady(bool ready)
+    {
+        var ads = TJ.DevKit.TJDK.GO.GetComponents<Ads>();
+        foreach (var provider in ads) provider.ready = ready;
+        return ads;
+    }
+
     public static SJPlayer Player(int index) { return SJGameCtrl.ins.players[index]; }
 
     public static T Get<T>(string name) { return GameObject.Find(name).GetComponent<T>(); }

@@ -4,18 +4,19 @@ using Xunit;
 
 public class SdkTests
 {
-    static Ads[] AdsReady(bool ready)
+    // Ready, but with no ad to show.
+    class NoFill : TJAds.Api
     {
-        var ads = TJDK.GO.GetComponents<Ads>();
-        foreach (var provider in ads) provider.ready = ready;
-        return ads;
+        public override float AdsCounter(TJAds.Type type) { return 0; }
+        public override bool ADReady(TJAds.Param param, TJAds.Type type) { return true; }
+        public override void ShowAD(TJAds.Param param, TJAds.Type type) { param.cbi.Run(EventType.没有广告); }
     }
 
     [Fact]
     public void RewardFallsBackThroughItsThreeTypesToTheNoAdCallback()
     {
         Play.Start();
-        var ads = AdsReady(false);
+        var ads = Play.AdsReady(false);
         int noAd = 0, rewarded = 0;
         var param = new TJAds.Param();
         param.cbi.Add(EventType.没有广告, () => noAd++);
@@ -24,7 +25,7 @@ public class SdkTests
         Assert.Equal(1, noAd);
 
         // With ads, the reward is granted and an interstitial follows when it closes.
-        AdsReady(true);
+        Play.AdsReady(true);
         param = new TJAds.Param();
         param.cbi.Add(EventType.发放奖励, () => rewarded++);
         TJAds.ShowReward(param);
@@ -36,7 +37,7 @@ public class SdkTests
     public void ProvidersTakeTurnsByTheirCounts()
     {
         Play.Start();
-        var ads = AdsReady(true);
+        var ads = Play.AdsReady(true);
         TJAds.ShowNormal();
         Assert.Equal(new[] { 1, 0 }, new[] { ads[0].shown, ads[1].shown });
         TJAds.ShowNormal();
@@ -45,10 +46,21 @@ public class SdkTests
     }
 
     [Fact]
+    public void AProviderWithNoAdHandsOnToTheNextWithoutCountingAShow()
+    {
+        Play.Start();
+        var ads = Play.AdsReady(true);
+        TJDK.GO.AddComponent<NoFill>();
+        var log = Play.Output(() => TJAds.ShowNormal());
+        Assert.Equal(1, ads[0].shown + ads[1].shown);
+        Assert.DoesNotContain("NoFill 曝光", log);
+    }
+
+    [Fact]
     public void FreeAdHidesBannersAndInterstitialsButNotRewards()
     {
         Play.Start();
-        var ads = AdsReady(true);
+        var ads = Play.AdsReady(true);
         TJAds.freeAd = false;
         TJAds.ShowBanner();
         TJAds.ShowNormal();
@@ -79,9 +91,11 @@ public class SdkTests
         Scene.LoadSdkTest();
         var log = Play.Output(() => PlayerLoop.Run(0.5f));
         Assert.Contains("Channel = " + BelviNia.Data.SDKData.ChannelId, log);
-        var ads = AdsReady(true);
+        var ads = Play.AdsReady(true);
 
-        Play.Do("click test Banner", "click test Normal", "resume", "pause");
+        Play.Do("click test Banner", "click test Normal", "pause");
+        Assert.Equal(2, ads[0].shown + ads[1].shown);
+        Play.Do("resume");
         Assert.Equal(3, ads[0].shown + ads[1].shown);
         log = Play.Output(() => Play.Do("click test Reward"));
         Assert.Contains("发放奖励", log);

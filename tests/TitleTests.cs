@@ -119,9 +119,20 @@ public class TitleTests
         Assert.Equal(1, PlayerPrefs.GetInt("hudunCount"));
 
         title = Play.Load();
-        foreach (var ads in TJDK.GO.GetComponents<Ads>()) ads.ready = false;
+        Play.AdsReady(false);
         Play.Do("click Title HudunGame");
         Assert.True(title.gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TheAdButtonShowsOnceARewardedAdIsReady()
+    {
+        var title = Play.Start(() => Play.AdsReady(false));
+        Play.Do("wait 1");
+        Assert.False(title.adBtn.activeSelf);
+        Play.AdsReady(true);
+        Play.Do("wait 0.6");
+        Assert.True(title.adBtn.activeSelf);
     }
 
     [Fact]
