@@ -521,28 +521,7 @@ public class TitleScene : SceneCtrl
 
     public void SelectSkin(int index)
     {
-        if (PlayerPrefs.GetInt("UnLockSkin" + index, 0) == 1)
-        {
-            // Equip is offered only for an unlocked skin that is not already equipped.
-            equip.gameObject.SetActive(PlayerPrefs.GetInt("SkinIndex", 0) != index);
-            unLockRoot.SetActive(false);
-            unLock.gameObject.SetActive(false);
-        }
-        else
-        {
-            unLockRoot.SetActive(false);
-            unLockRoot.SetActive(true);
-            equip.gameObject.SetActive(false);
-            SetUnLockState(index);
-            if (skinItems[index].unLockType == UnLockType.Coin && skinItems[index].value <= GameCtrl.instance.coin)
-            {
-                unLock.gameObject.SetActive(true);
-            }
-            else
-            {
-                unLock.gameObject.SetActive(false);
-            }
-        }
+        SelectItem("UnLockSkin", "SkinIndex", skinItems, index);
 
         // The skin's colour on the model is the preview.
         skinRenderer.SetColor("_Color", GameCtrl.instance.ArrayCircleColor[index]);
@@ -554,12 +533,15 @@ public class TitleScene : SceneCtrl
     }
 
 
-    public void SelectCircle(int index)
+    /// <summary>
+    /// Shows Equip for an unlocked skin or circle, or the unlock panel for a locked one.
+    /// </summary>
+    private void SelectItem(string unLockKey, string equippedKey, Item[] items, int index)
     {
-        if (PlayerPrefs.GetInt("UnLockCircle" + index, 0) == 1)
+        if (PlayerPrefs.GetInt(unLockKey + index, 0) == 1)
         {
-            // Equip is offered only for an unlocked circle that is not already equipped.
-            equip.gameObject.SetActive(PlayerPrefs.GetInt("CircleIndex", 0) != index);
+            // Equip is offered only for an unlocked item that is not already equipped.
+            equip.gameObject.SetActive(PlayerPrefs.GetInt(equippedKey, 0) != index);
             unLockRoot.SetActive(false);
             unLock.gameObject.SetActive(false);
         }
@@ -573,7 +555,7 @@ public class TitleScene : SceneCtrl
              SetUnLockState(index);
             // Only Coin items can be bought here. Level, Login and First items are unlocked by
             // CheckUnLock once their threshold is reached.
-            if (circleItems[index].unLockType == UnLockType.Coin&&circleItems[index].value <= GameCtrl.instance.coin)
+            if (items[index].unLockType == UnLockType.Coin&&items[index].value <= GameCtrl.instance.coin)
             {
                 unLock.gameObject.SetActive(true);
             }
@@ -583,6 +565,11 @@ public class TitleScene : SceneCtrl
 
             }
         }
+    }
+
+    public void SelectCircle(int index)
+    {
+        SelectItem("UnLockCircle", "CircleIndex", circleItems, index);
 
         CircleSprite.sprite = GameCtrl.instance.cirSprites[index];
 
@@ -709,7 +696,7 @@ public class TitleScene : SceneCtrl
         {
             unLockItem = skinItems[skinIndex];
             // No balance check here. The unlock button is only shown for Coin items the player can
-            // afford (see SelectCircle).
+            // afford (see SelectItem).
             GameCtrl.instance.coin -= unLockItem.value;
 
             PlayerPrefs.SetInt("UnLockSkin" + skinIndex, 1);
