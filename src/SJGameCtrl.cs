@@ -40,7 +40,7 @@ public class SJGameCtrl : MonoBehaviour
             // nothing carries over from the last round.
             players[i].gameObject.SetActive(false);
             players[i].transform.eulerAngles = Vector3.zero;
-            players[i].RoleTran.transform.eulerAngles = Vector3.zero;
+            players[i].RoleTran.eulerAngles = Vector3.zero;
             players[i].PlayerRig.velocity = Vector3.zero;
             players[i].transform.position = transforms[i].position;
             

@@ -229,8 +229,8 @@ public class TitleScene : SceneCtrl
 
         // lastMode 1 shows the shoot button, any other value shows the normal button. Exactly one
         // of them is active.
-        shootMode.SetActive(PlayerPrefs.GetInt("lastMode", 0) == 1 ? true : false);
-        normalMode.SetActive(PlayerPrefs.GetInt("lastMode", 0) == 0 ? true : false);
+        shootMode.SetActive(PlayerPrefs.GetInt("lastMode", 0) == 1);
+        normalMode.SetActive(PlayerPrefs.GetInt("lastMode", 0) == 0);
     }
 
     void OnEnable()
@@ -476,8 +476,8 @@ public class TitleScene : SceneCtrl
     {
         AudioManager.PlaySound((int)AudioKind.Btn, false);
 
-        skin.gameObject.SetActive(false);
-        main.gameObject.SetActive(true);
+        skin.SetActive(false);
+        main.SetActive(true);
 
         // SkinIndex picks from ArrayCircleColor and CircleIndex from cirSprites. Both must stay
         // within those arrays.
@@ -489,8 +489,8 @@ public class TitleScene : SceneCtrl
     {
         AudioManager.PlaySound((int)AudioKind.Btn, false);
 
-        skin.gameObject.SetActive(true);
-        main.gameObject.SetActive(false);
+        skin.SetActive(true);
+        main.SetActive(false);
         CheckUnLock();
     }
 
@@ -653,7 +653,7 @@ public class TitleScene : SceneCtrl
 
         if (unLockItem != null)
         {
-            title.gameObject.SetActive(false);
+            title.SetActive(false);
             unlockCoin.transform.parent.gameObject.SetActive(false);
             unlockLevel.gameObject.SetActive(false);
             unlockLogin.gameObject.SetActive(false);
@@ -665,7 +665,7 @@ public class TitleScene : SceneCtrl
             TimerManager.Destroy("delayShowCon");
             TimerManager.AddDelayTimer("delayShowCon", 0.1f, (args) =>
             {
-                title.gameObject.SetActive(true);
+                title.SetActive(true);
 
                 unlockCoin.transform.parent.gameObject.SetActive(unLockItem.unLockType == UnLockType.Coin);
                 unlockCoin.text = unLockItem.value.ToString();
