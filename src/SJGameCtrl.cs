@@ -86,22 +86,22 @@ public class SJGameCtrl : MonoBehaviour
     /// do-while removes before checking the count.
     /// </summary>
     public List<Transform> randomList(List<Transform> source) {
-		List<Transform> arrayList = new List<Transform>();
+		List<Transform> remaining = new List<Transform>();
 		for (int i = 0; i < source.Count; i++)
 		{
-			arrayList.Add(source[i]);
+			remaining.Add(source[i]);
 		}
 		//创建一个新的列表用来存放随机数
 		List<Transform> newList = new List<Transform>();
 		do
 		{
-			int index = Random.Range(0, arrayList.Count);
+			int index = Random.Range(0, remaining.Count);
 			//将随机到的值插入新建的列表
-			newList.Add(arrayList[index]);
+			newList.Add(remaining[index]);
 			//删除原来列表相对应的下标值
-			arrayList.RemoveAt(index);
+			remaining.RemoveAt(index);
 
-		} while (arrayList.Count > 0);
+		} while (remaining.Count > 0);
         return newList;
     }
 
@@ -110,22 +110,22 @@ public class SJGameCtrl : MonoBehaviour
 	/// </summary>
 	public List<Color> randomList(List<Color> source)
 	{
-		List<Color> arrayList = new List<Color>();
+		List<Color> remaining = new List<Color>();
 		for (int i = 0; i < source.Count; i++)
 		{
-			arrayList.Add(source[i]);
+			remaining.Add(source[i]);
 		}
 		//创建一个新的列表用来存放随机数
 		List<Color> newList = new List<Color>();
 		do
 		{
-			int index = Random.Range(0, arrayList.Count);
+			int index = Random.Range(0, remaining.Count);
 			//将随机到的值插入新建的列表
-			newList.Add(arrayList[index]);
+			newList.Add(remaining[index]);
 			//删除原来列表相对应的下标值
-			arrayList.RemoveAt(index);
+			remaining.RemoveAt(index);
 
-		} while (arrayList.Count > 0);
+		} while (remaining.Count > 0);
 		return newList;
 	}
 
@@ -133,14 +133,14 @@ public class SJGameCtrl : MonoBehaviour
 	/// Victory means exactly nine inactive opponents; a different bot count never returns true.
 	/// </summary>
 	public bool CheckSuccess() {
-		int numb = 0;
+		int outCount = 0;
 		for (int i = 0; i < players.Count; i++)
 		{
 			if (players[i].isOpponent && players[i].gameObject.activeInHierarchy == false)
 			{
-				numb++;
+				outCount++;
 			}
 		}
-		return (numb == 9);
+		return outCount == 9;
 	}
 }

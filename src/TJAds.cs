@@ -40,9 +40,9 @@ public static class TJAds
 
     private static List<AdsCount> ReadyAds(Param param, Type type)
     {
-        var AD = TJ.DevKit.TJDK.GetComponentsWithInit<Api>();
+        var apis = TJ.DevKit.TJDK.GetComponentsWithInit<Api>();
         var readies = new List<AdsCount>();
-        foreach (var ad in AD)
+        foreach (var ad in apis)
         {
             var ready = ad.ADReady(param, type);
             Debug.LogWarning(ad.GetType() + " ready = " + ready);

@@ -336,9 +336,9 @@ public class TitleScene : SceneCtrl
     {
         AudioManager.PlaySound((int)AudioKind.Btn, false);
 
-        string nameTest = NameCreater.GetName(1, 0)[0];
-        inputField.text = nameTest;
-        NameCreater.SetPlayerName(nameTest);
+        string randomName = NameCreater.GetName(1, 0)[0];
+        inputField.text = randomName;
+        NameCreater.SetPlayerName(randomName);
     }
 
     //点击开始游戏
